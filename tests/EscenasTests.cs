@@ -58,18 +58,15 @@ public class EscenasTests : Prueba
 		Assert.True(loading.load.activeSelf);
 		Assert.Equal("Kaiju", Host.loadedScene);
 
-		Host.Reset();
-		Escena.Add<LoadGame>("LoadGame");
-		Host.Play(1f, 0.1f);
-		Assert.Null(Host.loadedScene);
-		Host.Frame(0.1f);
-		Assert.Equal("Potion", Host.loadedScene);
-		Host.Reset();
-		Escena.Add<IntroBunker>("IntroBunker");
-		Host.Play(2f, 0.1f);
-		Assert.Null(Host.loadedScene);
-		Host.Frame(0.1f);
-		Assert.Equal("Intro", Host.loadedScene);
+		foreach (var (tipo, segundos, escena) in new[] { (typeof(LoadGame), 1f, "Potion"), (typeof(IntroBunker), 2f, "Intro") })
+		{
+			Host.Reset();
+			new GameObject(escena).AddComponent(tipo);
+			Host.Play(segundos, 0.1f);
+			Assert.Null(Host.loadedScene);
+			Host.Frame(0.1f);
+			Assert.Equal(escena, Host.loadedScene);
+		}
 	}
 
 	[Theory]
