@@ -84,11 +84,11 @@ namespace UnityEngine
 				Send(b, "Start", null);
 			}
 			Physics.Step(deltaTime);
-			foreach (var b in Behaviours().Where(x => x.started)) Send(b, "Update", null);
+			foreach (var b in Behaviours().Where(x => x.started && Live(x))) Send(b, "Update", null);
 			foreach (var c in coroutines.ToList())
 				if (c.owner.destroyed) coroutines.Remove(c);
 				else if (c.lastFrame < frame && time >= c.resumeAt - Epsilon) Step(c);
-			foreach (var b in Behaviours().Where(x => x.started)) Send(b, "LateUpdate", null);
+			foreach (var b in Behaviours().Where(x => x.started && Live(x))) Send(b, "LateUpdate", null);
 			foreach (var d in doomed.ToList())
 				if (time >= d.due - Epsilon) { doomed.Remove(d); Kill(d.obj); }
 			if (unload)
@@ -103,7 +103,9 @@ namespace UnityEngine
 		internal static IEnumerable<T> Active<T>() =>
 			objects.Where(o => o.activeSelf).SelectMany(o => o.components.ToList()).OfType<T>().ToList();
 
-		static List<MonoBehaviour> Behaviours() => Active<MonoBehaviour>().Where(b => b.enabled && !b.destroyed).ToList();
+		// Checked again as each is called, so one turned off earlier in the frame is skipped.
+		static bool Live(MonoBehaviour b) => b.enabled && !b.destroyed && b.gameObject.activeSelf;
+		static List<MonoBehaviour> Behaviours() => Active<MonoBehaviour>().Where(Live).ToList();
 
 		internal static void LoadScene(string name)
 		{
