@@ -72,7 +72,8 @@ public class GiraArma : MonoBehaviour
 	public virtual void Shoot ()
 	{
 		
-		// balas is a byte, so firing at 0 wraps around to 255 instead of stopping.
+		// balas is a byte, so the gun stops firing at 0 instead of wrapping around to 255.
+		if (balas == 0) return;
 		balas--;
 		balasText.text = "AMMO: " + balas;
 		GetComponent<AudioSource>().PlayOneShot(explosionSound);

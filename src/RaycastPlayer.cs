@@ -190,10 +190,10 @@ public class RaycastPlayer : MonoBehaviour
 	{
 		if (!winner)
 		{
-			// The bullet is spent before the check, so a shot at 1 ammo drops it to 0 and fails
-			// with the empty sound; at 0 it goes to -1 and is reset to 0.
+			// The bullet is spent before the check, so a shot at 1 ammo drops it to 0 and still
+			// fires; at 0 it goes to -1, fails with the empty sound and is reset to 0.
 			balas--;
-			if (balas < 1)
+			if (balas < 0)
 			{
 				this.GetComponent<AudioSource>().PlayOneShot(noAmmoSound);
 				balas = 0;
@@ -217,7 +217,7 @@ public class RaycastPlayer : MonoBehaviour
 				RaycastHit HitFENBEBEX = default(RaycastHit);
 				Debug.DrawLine(RayFENBEBEX.origin, HitFENBEBEX.point, Color.red);
 				// Only the nearest collider within 3000 units is hit; a miss still spends the
-				// bullet and leaves the muzzle effect alive with no timed destroy.
+				// bullet.
 				if (Physics.Raycast(RayFENBEBEX, out HitFENBEBEX, 3000))
 				{
 					Vector3 posicion;
@@ -236,7 +236,7 @@ public class RaycastPlayer : MonoBehaviour
 					particulaSangre = Instantiate(particulasSangre, posicion, Quaternion.identity);
 					Object.Destroy(particulaSangre, 2);
 					// The muzzle effect is parented to the gun, so it follows the gun until it is
-					// destroyed two seconds later.
+					// destroyed two seconds later; a miss destroys it after the same time.
 					Object.Destroy(newDisparo, 2);
 					// SI DAMOS A UN DIENTE:
 					if (elegido.gameObject.tag == "Diente")
@@ -257,6 +257,8 @@ public class RaycastPlayer : MonoBehaviour
 					if (elegido.gameObject.tag == "Corazon")
 						ExplotaCorazon(elegido);
 				}
+				else
+					Object.Destroy(newDisparo, 2);
 			}
 		}
 	}

@@ -19,7 +19,7 @@ public class ZombieLaserGun : MonoBehaviour
 	public AudioClip sonidoDisparo;
 	public AudioClip sonidoSinBalas;
 	public AudioClip sonidoMuerte;
-	private Material lineMaterial;
+	public Material lineMaterial;
 	private Ray ray;
 	/// <summary>
 	/// Runs once per frame from Update; the ray comes from this object's forward axis, and firing
@@ -58,7 +58,7 @@ public class ZombieLaserGun : MonoBehaviour
 				yield return new WaitForSeconds(.05f);
 				line.enabled = false;
 			}
-			else if(Input.GetMouseButtonDown (0) && balas == 0){
+			else if((Input.GetKeyDown ("space") || Input.GetMouseButtonDown (0)) && balas == 0){
 				GetComponent<AudioSource>().PlayOneShot (sonidoSinBalas);
 			}
 		}
@@ -91,6 +91,8 @@ public class ZombieLaserGun : MonoBehaviour
 		if (colisionador.name == "Carro") {
 			
 			GetComponent<AudioSource>().PlayOneShot (sonidoMunicion);
+			balas++;
+			TextBalas.text = "Balas:" + balas;
 			Destroy (colisionador.gameObject);
 		
 		

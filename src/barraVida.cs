@@ -17,8 +17,8 @@ public class barraVida : MonoBehaviour
         muerte += dam;
         GetComponent<RectTransform>().localScale = new Vector3(muerte, 1f, 1f);
         PlayerPrefs.SetFloat("score", muerte);
-        // Any later hit repeats the win sequence.
-        if (!(muerte < 1.0f))
+        // Only the hit that fills the bar starts the win sequence; later hits do not repeat it.
+        if (!(muerte < 1.0f) && muerte - dam < 1.0f)
         {
             kaijuAnimaciones.SendMessage("Stop");
             gameBrain.SendMessage("Win");

@@ -127,6 +127,7 @@ public class ArmasTests : Prueba
 		gun.sonidoMuerte = Clip("muerte");
 		gun.sonidoSinBalas = Clip("vacio");
 		gun.sonidoMunicion = Clip("municion");
+		gun.lineMaterial = new Material();
 		Escena.Caja("Edificio", new Vector3(0, 0, 50), 10);
 		Host.Frame(0.1f);
 		return gun;
@@ -142,6 +143,7 @@ public class ArmasTests : Prueba
 		var oido = Oido();
 		Assert.Equal("Balas:99", gun.TextBalas.text);
 		Assert.True(line.enabled);
+		Assert.Same(gun.lineMaterial, line.material);
 		Assert.Equal((Vector3.zero, new Vector3(0, 0, 30)), (line.GetPosition(0), line.GetPosition(1)));
 		Assert.Contains("Zombie plays disparo", oido);
 		Assert.Contains("Zombie plays muerte", oido);
@@ -154,6 +156,7 @@ public class ArmasTests : Prueba
 		var carro = Escena.Caja("Carro", Vector3.zero, 1);
 		Host.Frame(0.1f);
 		Assert.Contains("Zombie plays municion", Oido());
+		Assert.Equal("Balas:100", gun.TextBalas.text);
 		Assert.False(carro.gameObject);
 	}
 
@@ -170,8 +173,35 @@ public class ArmasTests : Prueba
 		Oido();
 		Host.Press(KeyCode.Space);
 		Host.Frame(0.1f);
-		Assert.DoesNotContain("plays", Oido());
+		Assert.Contains("Zombie plays vacio", Oido());
 		Clic(480, 300);
 		Assert.Contains("Zombie plays vacio", Oido());
+	}
+
+	[Fact]
+	public void RaycastPlayerFiresItsLastBulletAndAMissLeavesNoMuzzleEffect()
+	{
+		Escena.Add<Camera>("Main Camera", new Vector3(0, 0, -10)).tag = "MainCamera";
+		var jugador = Escena.Add<AudioSource>("Jugador").gameObject.AddComponent<RaycastPlayer>();
+		jugador.imageWinner = new GameObject("Winner");
+		jugador.mira = Escena.Add<Image>("Mira", new Vector3(480, 300, 0));
+		jugador.finger = Escena.Add<Image>("Finger");
+		jugador.balasText = Escena.Add<Text>("Ammo");
+		jugador.arma = new GameObject("Escopeta");
+		jugador.disparo = new GameObject("Disparo");
+		jugador.explosionSound = Clip("disparo");
+		jugador.noAmmoSound = Clip("vacio");
+		for (int i = 0; i < 50; i++)
+		{
+			Host.Press(KeyCode.Space);
+			Host.Frame(0.1f);
+		}
+		Assert.Equal("Ammo: 0", jugador.balasText.text);
+		Assert.DoesNotContain("vacio", Oido());
+		Host.Press(KeyCode.Space);
+		Host.Frame(0.1f);
+		Assert.Contains("Jugador plays vacio", Oido());
+		Host.Play(2f, 0.1f);
+		Assert.False(GameObject.Find("Disparo(Clone)"));
 	}
 }
