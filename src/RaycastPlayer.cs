@@ -136,25 +136,21 @@ public class RaycastPlayer : MonoBehaviour
 		ay = mira.transform.position.y;
 		// The gun is turned 180 degrees on y and then on x; each step writes back the whole euler
 		// vector.
-		int y = 180;
-		Vector3 _TypeCastTmp0 = arma.transform.localEulerAngles;
-		_TypeCastTmp0.y = y;
-		arma.transform.localEulerAngles = _TypeCastTmp0;
-		int x = 180;
-		Vector3 _TypeCastTmp1 = arma.transform.localEulerAngles;
-		_TypeCastTmp1.x = x;
-		arma.transform.localEulerAngles = _TypeCastTmp1;
+		Vector3 angulosArma = arma.transform.localEulerAngles;
+		angulosArma.y = 180;
+		arma.transform.localEulerAngles = angulosArma;
+		angulosArma = arma.transform.localEulerAngles;
+		angulosArma.x = 180;
+		arma.transform.localEulerAngles = angulosArma;
 		// ancho/(ancho*1.5) reduces to 1/1.5 and alto/(alto*1.8) to 1/1.8, so the finger image
 		// scale is about (0.667, 0.556) whatever the screen size.
 		finger.transform.localScale = new Vector3(ancho/(ancho*1.5f), alto/(alto*1.8f), 0);
-		float _TypeCastTmp2 = swi;
-		Vector3 _TypeCastTmp3 = finger.transform.position;
-		_TypeCastTmp3.x = _TypeCastTmp2;
-		finger.transform.position = _TypeCastTmp3;
-		float _TypeCastTmp4 = shb;
-		Vector3 _TypeCastTmp5 = finger.transform.position;
-		_TypeCastTmp5.y = _TypeCastTmp4;
-		finger.transform.position = _TypeCastTmp5;
+		Vector3 posicionFinger = finger.transform.position;
+		posicionFinger.x = swi;
+		finger.transform.position = posicionFinger;
+		posicionFinger = finger.transform.position;
+		posicionFinger.y = shb;
+		finger.transform.position = posicionFinger;
 	}
 
 	/// <summary>
@@ -206,27 +202,26 @@ public class RaycastPlayer : MonoBehaviour
 				newDisparo = Instantiate(disparo, arma.transform.position, Quaternion.identity);
 				newDisparo.transform.parent = arma.transform;
 				newDisparo.transform.localPosition = new Vector3(0, 0, 0);
-				int _TypeCastTmp6 = 0;
-				Vector3 _TypeCastTmp7 = newDisparo.transform.localEulerAngles;
-				_TypeCastTmp7.y = _TypeCastTmp6;
-				newDisparo.transform.localEulerAngles = _TypeCastTmp7;
+				Vector3 angulosDisparo = newDisparo.transform.localEulerAngles;
+				angulosDisparo.y = 0;
+				newDisparo.transform.localEulerAngles = angulosDisparo;
 				// The ray starts from the crosshair's screen position, not the mouse, so aiming
 				// follows the touch pad and the clamps in Update.
-				Ray RayFENBEBEX = Camera.main.ScreenPointToRay(mira.transform.position);
-				RaycastHit HitFENBEBEX = default(RaycastHit);
-				Debug.DrawLine(RayFENBEBEX.origin, HitFENBEBEX.point, Color.red);
+				Ray ray = Camera.main.ScreenPointToRay(mira.transform.position);
+				RaycastHit hit = default(RaycastHit);
+				Debug.DrawLine(ray.origin, hit.point, Color.red);
 				// Only the nearest collider within 3000 units is hit; a miss still spends the
 				// bullet.
-				if (Physics.Raycast(RayFENBEBEX, out HitFENBEBEX, 3000))
+				if (Physics.Raycast(ray, out hit, 3000))
 				{
 					Vector3 posicion;
 					// Compute position:
-					posicion = HitFENBEBEX.point + Vector3.Scale(HitFENBEBEX.normal, new Vector3(1, 1, 1));
+					posicion = hit.point + Vector3.Scale(hit.normal, new Vector3(1, 1, 1));
 					// Reference the hit object and set the name:
-					elegido = HitFENBEBEX.transform.gameObject;
+					elegido = hit.transform.gameObject;
 					nombre = elegido.transform.name; // El raycast crea un vector que apunta hacia donde señala la focal (la mira) y se expande
 					// hasta encontrar un objeto. El raycast tiene en cuenta el objeto mas cercano a la camara (focal) en caso de haber varios
-					// objetos que co acasaran con el vector. El vector es el "HitFENBEBEX". posicion es la variable que guarda ese punto.
+					// objetos que co acasaran con el vector. El vector es el "hit". posicion es la variable que guarda ese punto.
 					target.transform.position = posicion; // lo mueve a la posición de impacto final del raycast.
 					// The gun is aimed at the target only after the target has been moved to this
 					// hit point.
@@ -302,37 +297,33 @@ public class RaycastPlayer : MonoBehaviour
 		// the limit (10% width goes to 11.5%) so the next frame does not trigger it again.
 		if (!(mira.transform.position.x >= Screen.width*0.1f))
 		{
-			float _TypeCastTmp8 = Screen.width*0.115f;
-			Vector3 _TypeCastTmp9 = mira.transform.position;
-			_TypeCastTmp9.x = _TypeCastTmp8;
-			mira.transform.position = _TypeCastTmp9;
+			Vector3 posicionMira = mira.transform.position;
+			posicionMira.x = Screen.width*0.115f;
+			mira.transform.position = posicionMira;
 		}
 		else
 		{
 			if (!(mira.transform.position.x <= Screen.width*0.95f))
 			{
-				float _TypeCastTmp10 = Screen.width*0.945f;
-				Vector3 _TypeCastTmp11 = mira.transform.position;
-				_TypeCastTmp11.x = _TypeCastTmp10;
-				mira.transform.position = _TypeCastTmp11;
+				Vector3 posicionMira = mira.transform.position;
+				posicionMira.x = Screen.width*0.945f;
+				mira.transform.position = posicionMira;
 			}
 			else
 			{
 				if (!(mira.transform.position.y >= Screen.height*0.2f))
 				{
-					float _TypeCastTmp12 = Screen.height*0.215f;
-					Vector3 _TypeCastTmp13 = mira.transform.position;
-					_TypeCastTmp13.y = _TypeCastTmp12;
-					mira.transform.position = _TypeCastTmp13;
+					Vector3 posicionMira = mira.transform.position;
+					posicionMira.y = Screen.height*0.215f;
+					mira.transform.position = posicionMira;
 				}
 				else
 				{
 					if (!(mira.transform.position.y <= Screen.height*0.95f))
 					{
-						float _TypeCastTmp14 = Screen.height*0.945f;
-						Vector3 _TypeCastTmp15 = mira.transform.position;
-						_TypeCastTmp15.y = _TypeCastTmp14;
-						mira.transform.position = _TypeCastTmp15;
+						Vector3 posicionMira = mira.transform.position;
+						posicionMira.y = Screen.height*0.945f;
+						mira.transform.position = posicionMira;
 					}
 				}
 			}
@@ -422,10 +413,10 @@ public class RaycastPlayer : MonoBehaviour
 			rend.enabled = false;
 		}
 		// The effect is placed halfway from the hit object toward the gun.
-		Vector3 TransforFENBEBEX = arma.transform.position - colObj.transform.position;
-		punto.x = TransforFENBEBEX.x*0.5f;
-		punto.y = TransforFENBEBEX.y*0.5f;
-		punto.z = TransforFENBEBEX.z*0.5f;
+		Vector3 haciaArma = arma.transform.position - colObj.transform.position;
+		punto.x = haciaArma.x*0.5f;
+		punto.y = haciaArma.y*0.5f;
+		punto.z = haciaArma.z*0.5f;
 		newExplotaDiente = Instantiate(explotaDiente, colObj.transform.position + punto, Quaternion.identity);
 		Object.Destroy(newExplotaDiente, 2);
 		// Each tooth costs the health bar 0.01, sent by message to whatever receives Damage on
@@ -577,10 +568,10 @@ public class RaycastPlayer : MonoBehaviour
 			rend.enabled = false;
 		}
 
-		Vector3 _TypeCastTmp16 = arma.transform.position - colObj.transform.position;
-		punto.x = _TypeCastTmp16.x*0.5f;
-		punto.y = _TypeCastTmp16.y*0.5f;
-		punto.z = _TypeCastTmp16.z*0.5f;
+		Vector3 haciaArma = arma.transform.position - colObj.transform.position;
+		punto.x = haciaArma.x*0.5f;
+		punto.y = haciaArma.y*0.5f;
+		punto.z = haciaArma.z*0.5f;
 		newExplotaDiente = Instantiate(explotaDiente, colObj.transform.position + punto, Quaternion.identity);
 		Object.Destroy(newExplotaDiente, 2);
 		this.barraVida.SendMessage("Damage", 0.01f);
@@ -590,10 +581,10 @@ public class RaycastPlayer : MonoBehaviour
 	{
 		this.GetComponent<AudioSource>().PlayOneShot(cuernoSound);
 		// punto is computed but not used for placement here; effects use the bone position.
-		Vector3 _TypeCastTmp17 = arma.transform.position - colObj.transform.position;
-		punto.x = _TypeCastTmp17.x*0.5f;
-		punto.y = _TypeCastTmp17.y*0.5f;
-		punto.z = _TypeCastTmp17.z*0.5f;
+		Vector3 haciaArma = arma.transform.position - colObj.transform.position;
+		punto.x = haciaArma.x*0.5f;
+		punto.y = haciaArma.y*0.5f;
+		punto.z = haciaArma.z*0.5f;
 		this.barraVida.SendMessage("Damage", 0.005f);
 		// Every hit costs 0.005; on the 8th hit the horn also breaks for an extra 0.2 and its
 		// collider is turned off, so the counter stops at 8.
@@ -622,10 +613,10 @@ public class RaycastPlayer : MonoBehaviour
 	public virtual void ExplotaCuernoDerecho(GameObject colObj)
 	{
 		this.GetComponent<AudioSource>().PlayOneShot(cuernoSound);
-		Vector3 _TypeCastTmp18 = arma.transform.position - colObj.transform.position;
-		punto.x = _TypeCastTmp18.x*0.5f;
-		punto.y = _TypeCastTmp18.y*0.5f;
-		punto.z = _TypeCastTmp18.z*0.5f;
+		Vector3 haciaArma = arma.transform.position - colObj.transform.position;
+		punto.x = haciaArma.x*0.5f;
+		punto.y = haciaArma.y*0.5f;
+		punto.z = haciaArma.z*0.5f;
 		this.barraVida.SendMessage("Damage", 0.005f);
 		// The right horn breaks on the 7th hit, one fewer than the left.
 		damageCD++;
@@ -657,10 +648,10 @@ public class RaycastPlayer : MonoBehaviour
 	public virtual void ExplotaCorazon(GameObject colObj)
 	{
 		this.GetComponent<AudioSource>().PlayOneShot(cuernoSound);
-		Vector3 _TypeCastTmp19 = arma.transform.position - colObj.transform.position;
-		punto.x = _TypeCastTmp19.x*0.5f;
-		punto.y = _TypeCastTmp19.y*0.5f;
-		punto.z = _TypeCastTmp19.z*0.5f;
+		Vector3 haciaArma = arma.transform.position - colObj.transform.position;
+		punto.x = haciaArma.x*0.5f;
+		punto.y = haciaArma.y*0.5f;
+		punto.z = haciaArma.z*0.5f;
 		this.barraVida.SendMessage("Damage", 0.005f);
 		damageH++;
 		// The heart breaks on the 6th hit; the byte counter cannot reach wraparound since the

@@ -79,10 +79,10 @@ public class VidaKaiju : MonoBehaviour
 
 		// Effect spawns halfway from the hit part toward the weapon, e.g. weapon 4 units away puts
 		// it 2 units out.
-		Vector3 dt = arma.transform.position - colObj.transform.position;
-		punto.x = dt.x * 0.5f;
-		punto.y = dt.y * 0.5f;
-		punto.z = dt.z * 0.5f;
+		Vector3 haciaArma = arma.transform.position - colObj.transform.position;
+		punto.x = haciaArma.x * 0.5f;
+		punto.y = haciaArma.y * 0.5f;
+		punto.z = haciaArma.z * 0.5f;
 		
 		newExplotaDiente = Instantiate(explotaDiente, colObj.transform.position+punto , Quaternion.identity) as GameObject;
 		Destroy (newExplotaDiente, 2.0f);
@@ -171,10 +171,10 @@ public class VidaKaiju : MonoBehaviour
 		
 
 
-		Vector3 dt = arma.transform.position - colObj.transform.position;
-		punto.x = dt.x * 0.5f;
-		punto.y = dt.y * 0.5f;
-		punto.z = dt.z * 0.5f;
+		Vector3 haciaArma = arma.transform.position - colObj.transform.position;
+		punto.x = haciaArma.x * 0.5f;
+		punto.y = haciaArma.y * 0.5f;
+		punto.z = haciaArma.z * 0.5f;
 		
 		newExplotaDiente = Instantiate(explotaDiente, colObj.transform.position+punto , Quaternion.identity) as GameObject;
 		Destroy (newExplotaDiente, 2.0f);
