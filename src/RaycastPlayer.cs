@@ -63,12 +63,15 @@ public class RaycastPlayer : MonoBehaviour
 	public AudioClip corazonSound;
 	public AudioClip addAmmoSound;
 	public AudioClip noAmmoSound;
-	public AudioClip winSound; //Objeto chispa del arma cuando se dispara:
-	public GameObject chispaArma; //Cursor del raton en el espacio:
+	public AudioClip winSound;
+	//Objeto chispa del arma cuando se dispara:
+	public GameObject chispaArma;
+	//Cursor del raton en el espacio:
 	float cx;
 	float cy;
 	int balas;
-	public GameObject target; //Variables para proteger el panel de touch base en la pantalla:
+	public GameObject target;
+	//Variables para proteger el panel de touch base en la pantalla:
 	float esquinaXI;
 	float esquinaXD;
 	float esquinaYT;
@@ -76,7 +79,8 @@ public class RaycastPlayer : MonoBehaviour
 	float ancho;
 	float alto;
 	float miniAncho;
-	float miniAlto; //Particulas de explosion:
+	float miniAlto;
+	//Particulas de explosion:
 	public GameObject particulasSangre;
 	Rect padRec;
 	float swi;
