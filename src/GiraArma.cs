@@ -78,19 +78,19 @@ public class GiraArma : MonoBehaviour
 		balasText.text = "AMMO: " + balas;
 		GetComponent<AudioSource>().PlayOneShot(explosionSound);
 		Ray ray = Camera.main.ScreenPointToRay (mira.transform.position);
-		RaycastHit target;
-		target = new RaycastHit();
-		Debug.DrawLine (ray.origin, target.point, Color.red);
-		if (Physics.Raycast (ray,out target, 3000))
+		RaycastHit hit;
+		hit = new RaycastHit();
+		Debug.DrawLine (ray.origin, hit.point, Color.red);
+		if (Physics.Raycast (ray,out hit, 3000))
 		{
 			// The hit point is pushed one unit along the surface normal so the effects spawn just
 			// outside the surface.
-			Vector3 hitPoint = target.point + Vector3.Scale(target.normal,new Vector3(1,1,1));
+			Vector3 hitPoint = hit.point + Vector3.Scale(hit.normal,new Vector3(1,1,1));
 			
-			elegido = target.transform.gameObject;
+			elegido = hit.transform.gameObject;
 			nombre = elegido.transform.name;
 			
-			this.target.transform.position=hitPoint;
+			target.transform.position=hitPoint;
 
 
 			newParticulasSangre = Instantiate(particulasSangre, hitPoint, Quaternion.identity) as GameObject;
