@@ -97,7 +97,7 @@ public class ControlNave : MonoBehaviour
                 PlayerPrefs.SetInt("nivel",nivel);
                 
                 bocina.SendMessage("PlayAudioVictoria");
-              GameObject expMuerte=Instantiate(explosionMuerte,this.transform.position,Quaternion.identity) as GameObject;
+              GameObject expMuerte=Instantiate(explosionMuerte,this.transform.position,Quaternion.identity);
               Destroy(expMuerte,11);
               esfera.gameObject.GetComponent<Collider>().enabled=false;
               esfera.gameObject.GetComponent<Renderer>().enabled=false;
@@ -120,13 +120,13 @@ public class ControlNave : MonoBehaviour
           }
                else if(colisionador.name=="Troll")
               {
-              GameObject expFail=Instantiate(explosion,this.transform.position,Quaternion.identity) as GameObject;
+              GameObject expFail=Instantiate(explosion,this.transform.position,Quaternion.identity);
               Destroy(expFail,6);
               enemigo.SendMessage("PlayAudioRisa");
                StartCoroutine(Decide());
                }
                else if(colisionador.name=="Final"){
-               GameObject expFail=Instantiate(explosion,this.transform.position,Quaternion.identity) as GameObject;
+               GameObject expFail=Instantiate(explosion,this.transform.position,Quaternion.identity);
                Destroy(expFail,6);
                enemigo.SendMessage("PlayAudioRisa");
                StartCoroutine(Decide());
@@ -134,7 +134,7 @@ public class ControlNave : MonoBehaviour
              
              else{
                   bocina.SendMessage("PlayAudioGolpe");
-                  GameObject exp=Instantiate(explosion,this.transform.position,Quaternion.identity) as GameObject;
+                  GameObject exp=Instantiate(explosion,this.transform.position,Quaternion.identity);
                   Destroy(exp,12);
                    StartCoroutine(Decide());
                }

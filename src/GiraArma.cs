@@ -93,7 +93,7 @@ public class GiraArma : MonoBehaviour
 			target.transform.position=hitPoint;
 
 
-			newParticulasSangre = Instantiate(particulasSangre, hitPoint, Quaternion.identity) as GameObject;
+			newParticulasSangre = Instantiate(particulasSangre, hitPoint, Quaternion.identity);
 			Destroy(newParticulasSangre,2);
 
 			// Damage is only sent when the ray hits something within 3000 units.

@@ -20,7 +20,7 @@ public class PlayerBallGun : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			GetComponent<AudioSource>().PlayOneShot(shootSound);
-			newBomb = Instantiate(bomb, transform.position, Quaternion.identity) as GameObject;
+			newBomb = Instantiate(bomb, transform.position, Quaternion.identity);
 			newBomb.GetComponent<Rigidbody>().AddForce(direction*5000);
 			Destroy(newBomb,10);
 		}

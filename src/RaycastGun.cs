@@ -23,7 +23,7 @@ public class RaycastGun : MonoBehaviour
 								// The explosion is offset one unit along the surface normal so it
 								// appears in front of the hit surface.
 								hitPoint = hit.point + Vector3.Scale (hit.normal, new Vector3 (1, 1, 1));
-								newExplosion = Instantiate (explosion, hitPoint, Quaternion.identity) as GameObject;
+								newExplosion = Instantiate (explosion, hitPoint, Quaternion.identity);
 								Destroy (newExplosion, 4);
 								hitObject = hit.transform.gameObject;
 								// Only objects tagged Bot respawn; everything else only gets the

@@ -32,11 +32,10 @@ public class RayoExplota : MonoBehaviour{
 		/// </summary>
 		public virtual  void RayoRaycast (GameObject emisor){
 
-			bool activa = true;	
 			emisorTemporal = emisor; 
 
 
-			if (activaRayo == activa ) {	//este if tiene que ver con el tipo de rayo activo
+			if (activaRayo) {	//este if tiene que ver con el tipo de rayo activo
 
 				// Unnormalized offset; Ray normalizes it, and the 1000 range is in world units
 				// regardless of the target distance.
@@ -57,7 +56,7 @@ public class RayoExplota : MonoBehaviour{
 
 					// The game manager is told of every hit, by object name, before any per-object
 					// reaction runs.
-					manejadorJuego.SendMessage ("RecibeRaycast",h.transform.gameObject.name.ToString());
+					manejadorJuego.SendMessage ("RecibeRaycast",h.transform.gameObject.name);
 
 					GetComponent<AudioSource>().PlayOneShot(sonidoExplosion);
 

@@ -84,7 +84,7 @@ public class VidaKaiju : MonoBehaviour
 		punto.y = haciaArma.y * 0.5f;
 		punto.z = haciaArma.z * 0.5f;
 		
-		newExplotaDiente = Instantiate(explotaDiente, colObj.transform.position+punto , Quaternion.identity) as GameObject;
+		newExplotaDiente = Instantiate(explotaDiente, colObj.transform.position+punto , Quaternion.identity);
 		Destroy (newExplotaDiente, 2.0f);
 		
 		// A tooth costs 0.02 of health, so all fifteen remove 0.3.
@@ -176,7 +176,7 @@ public class VidaKaiju : MonoBehaviour
 		punto.y = haciaArma.y * 0.5f;
 		punto.z = haciaArma.z * 0.5f;
 		
-		newExplotaDiente = Instantiate(explotaDiente, colObj.transform.position+punto , Quaternion.identity) as GameObject;
+		newExplotaDiente = Instantiate(explotaDiente, colObj.transform.position+punto , Quaternion.identity);
 		Destroy (newExplotaDiente, 2.0f);
 		
 		// A spike costs 0.03, more than a tooth; horns cost 0.1 and the body 0.005 per hit.

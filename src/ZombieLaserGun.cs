@@ -33,8 +33,7 @@ public class ZombieLaserGun : MonoBehaviour
 			objetoSeleccionado = hit.transform.gameObject;
 			posicion = objetoSeleccionado.transform;
 			
-			// balas >> 0 equals balas, so this tests for remaining ammo.
-			if(Input.GetKeyDown ("space") && balas >>0 != 0){
+			if(Input.GetKeyDown ("space") && balas != 0){
 				line.enabled = true;
 				print ("shoot");
 				balas--;
@@ -48,7 +47,7 @@ public class ZombieLaserGun : MonoBehaviour
 					zombiesMuertos++;
 					
 					Vector3 hitPoint = hit.point + Vector3.Scale(hit.normal,new Vector3(1,1,1));
-					GameObject explo = Instantiate(particulasSangre, hitPoint, Quaternion.identity) as GameObject;
+					GameObject explo = Instantiate(particulasSangre, hitPoint, Quaternion.identity);
 					Destroy(explo,2);
 					GetComponent<AudioSource>().PlayOneShot(sonidoMuerte);
 					
