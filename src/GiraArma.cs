@@ -85,7 +85,7 @@ public class GiraArma : MonoBehaviour
 		{
 			// The hit point is pushed one unit along the surface normal so the effects spawn just
 			// outside the surface.
-			Vector3 hitPoint = hit.point + Vector3.Scale(hit.normal,new Vector3(1,1,1));
+			Vector3 hitPoint = hit.point + Vector3.Scale(hit.normal,Vector3.one);
 			
 			elegido = hit.transform.gameObject;
 			nombre = elegido.transform.name;

@@ -22,7 +22,7 @@ public class RaycastGun : MonoBehaviour
 								GetComponent<AudioSource>().PlayOneShot (explosionSound);
 								// The explosion is offset one unit along the surface normal so it
 								// appears in front of the hit surface.
-								hitPoint = hit.point + Vector3.Scale (hit.normal, new Vector3 (1, 1, 1));
+								hitPoint = hit.point + Vector3.Scale (hit.normal, Vector3.one);
 								newExplosion = Instantiate (explosion, hitPoint, Quaternion.identity);
 								Destroy (newExplosion, 4);
 								hitObject = hit.transform.gameObject;

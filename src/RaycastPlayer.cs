@@ -205,7 +205,7 @@ public class RaycastPlayer : MonoBehaviour
 				cx = Input.mousePosition.x;
 				newDisparo = Instantiate(disparo, arma.transform.position, Quaternion.identity);
 				newDisparo.transform.parent = arma.transform;
-				newDisparo.transform.localPosition = new Vector3(0, 0, 0);
+				newDisparo.transform.localPosition = Vector3.zero;
 				Vector3 angulosDisparo = newDisparo.transform.localEulerAngles;
 				angulosDisparo.y = 0;
 				newDisparo.transform.localEulerAngles = angulosDisparo;
@@ -220,7 +220,7 @@ public class RaycastPlayer : MonoBehaviour
 				{
 					Vector3 posicion;
 					// Compute position:
-					posicion = hit.point + Vector3.Scale(hit.normal, new Vector3(1, 1, 1));
+					posicion = hit.point + Vector3.Scale(hit.normal, Vector3.one);
 					// Reference the hit object and set the name:
 					elegido = hit.transform.gameObject;
 					nombre = elegido.transform.name; // El raycast crea un vector que apunta hacia donde señala la focal (la mira) y se expande

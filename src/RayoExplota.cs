@@ -48,7 +48,7 @@ public class RayoExplota : MonoBehaviour{
 
 					// Pushes the effect one unit out along the surface normal, e.g. a hit at
 					// (0,0,5) with normal (0,0,-1) spawns at (0,0,4).
-					Vector3 contactoRayo = h.point + Vector3.Scale (h.normal, new Vector3(1,1,1) );
+					Vector3 contactoRayo = h.point + Vector3.Scale (h.normal, Vector3.one);
 
 					Debug.DrawLine (li.origin, h.point, Color.green);
 					GameObject instExplosion = Instantiate (explosion, contactoRayo, Quaternion.identity);

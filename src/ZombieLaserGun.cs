@@ -46,7 +46,7 @@ public class ZombieLaserGun : MonoBehaviour
 					
 					zombiesMuertos++;
 					
-					Vector3 hitPoint = hit.point + Vector3.Scale(hit.normal,new Vector3(1,1,1));
+					Vector3 hitPoint = hit.point + Vector3.Scale(hit.normal,Vector3.one);
 					GameObject explo = Instantiate(particulasSangre, hitPoint, Quaternion.identity);
 					Destroy(explo,2);
 					GetComponent<AudioSource>().PlayOneShot(sonidoMuerte);
