@@ -16,8 +16,8 @@ public class SmoothLookAtAlt : MonoBehaviour
 	{
 	// Interpolation factor deltaTime times damping: at 60 fps with damping 6 it moves about a
 	// tenth of the way each frame.
-	Quaternion temp = Quaternion.LookRotation(target.position - transform.position);
-	transform.rotation = Quaternion.Slerp(transform.rotation, temp, Time.deltaTime * damping);
+	Quaternion rotation = Quaternion.LookRotation(target.position - transform.position);
+	transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damping);
 	}
 	else
 	{
