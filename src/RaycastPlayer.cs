@@ -151,8 +151,6 @@ public class RaycastPlayer : MonoBehaviour
 		finger.transform.localScale = new Vector3(ancho/(ancho*1.5f), alto/(alto*1.8f), 0);
 		Vector3 posicionFinger = finger.transform.position;
 		posicionFinger.x = swi;
-		finger.transform.position = posicionFinger;
-		posicionFinger = finger.transform.position;
 		posicionFinger.y = shb;
 		finger.transform.position = posicionFinger;
 	}
